@@ -112,11 +112,13 @@ namespace ImagePicker
 
         protected void OnUploadButtonClick(object sender, RoutedEventArgs e)
         {
-            // Upload reports a fixed text rather than a real image.
-            var imgUrl = "Uploaded image dummy";
-
-            var args = new StringEventArgs(imgUrl);
-            this.OnImageSelected(args);
+            // Upload reports the name of the image file the user chooses; a cancelled dialog reports nothing.
+            var dialog = new OpenFileDialog { Filter = "Images|*.png;*.jpg" };
+            if (dialog.ShowDialog() == true)
+            {
+                var args = new StringEventArgs(dialog.File.Name);
+                this.OnImageSelected(args);
+            }
 
             Hide();
         }

@@ -239,6 +239,7 @@ namespace System.Windows.Controls
         internal override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
         {
             var list = VisualParent as ListBox;
+            e.Handled = true;
             if (list != null)
                 list.SelectedIndex = list.Containers.IndexOf(this);
         }

@@ -22,6 +22,7 @@ namespace System.Windows
         public Geometry Clip { get; set; }
         public Size DesiredSize { get; private set; }
         internal Size RenderSize;
+        internal Rect LayoutSlot;
 
         public event MouseEventHandler MouseEnter;
         public event MouseEventHandler MouseLeave;
@@ -46,6 +47,7 @@ namespace System.Windows
         public void Arrange(Rect finalRect)
         {
             VisualOffset = new Point(finalRect.X, finalRect.Y);
+            LayoutSlot = finalRect;
             var old = RenderSize;
             RenderSize = Visibility == Visibility.Collapsed ? new Size() : ArrangeCore(finalRect);
             if (old.Width != RenderSize.Width || old.Height != RenderSize.Height)
@@ -122,7 +124,11 @@ namespace System.Windows
         public void MouseLeaveFromHost(Point position) { MouseLeave?.Invoke(this, new MouseEventArgs(Origin(position))); }
         public void MouseMoveFromHost(Point position) { Bubble(position, (e, a) => e.MouseMove?.Invoke(e, a)); }
         public void MouseLeftButtonDownFromHost(Point position) { Bubble(position, (e, a) => { e.MouseLeftButtonDown?.Invoke(e, a); e.OnMouseLeftButtonDown(a); }); }
-        public void MouseLeftButtonUpFromHost(Point position) { Bubble(position, (e, a) => { e.MouseLeftButtonUp?.Invoke(e, a); e.OnMouseLeftButtonUp(a); }); }
+        public void MouseLeftButtonUpFromHost(Point position)
+        {
+            Bubble(position, (e, a) => { e.MouseLeftButtonUp?.Invoke(e, a); e.OnMouseLeftButtonUp(a); });
+            captured = null; // as in Silverlight, releasing the button ends the capture
+        }
 
         internal virtual void OnMouseLeftButtonDown(MouseButtonEventArgs e) { }
         internal virtual void OnMouseLeftButtonUp(MouseButtonEventArgs e) { }
@@ -215,6 +221,15 @@ namespace System.Windows
         internal override void OnRenderSizeChanged(Size previous, Size current) { SizeChanged?.Invoke(this, new SizeChangedEventArgs(previous, current)); }
         internal override void OnLoaded() { Loaded?.Invoke(this, new RoutedEventArgs { OriginalSource = this }); }
         internal override void OnLayoutUpdated() { LayoutUpdated?.Invoke(this, EventArgs.Empty); }
+    }
+}
+
+namespace System.Windows.Controls.Primitives
+{
+    public static class LayoutInformation
+    {
+        /// <summary>The rectangle that the element's parent gave it in the last layout pass.</summary>
+        public static Rect GetLayoutSlot(FrameworkElement element) { return element.LayoutSlot; }
     }
 }
 
