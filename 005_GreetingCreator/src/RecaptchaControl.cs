@@ -84,12 +84,12 @@ namespace GreetingCreator {
         private void RequestRecaptcha() {
             // Each request uses a new client, and its completion sets the token and the image.
             GreetingServiceClient client = new GreetingServiceClient("BasicHttpBinding_IGreetingService");
-            client.GetRecaptchaTokenCompleted += OnGetRecaptchaTokenCompleted;
-            client.GetRecaptchaTokenAsync();
+            client.GetCaptchaCompleted += OnGetCaptchaCompleted;
+            client.GetCaptchaAsync();
         }
 
-        void OnGetRecaptchaTokenCompleted(object sender, GetRecaptchaTokenCompletedEventArgs e) {
-            Token = e.Result;
+        void OnGetCaptchaCompleted(object sender, GetCaptchaCompletedEventArgs e) {
+            Token = e.Result.Token;
         }
 
         void OnReloadButtonClick(object sender, RoutedEventArgs e) {

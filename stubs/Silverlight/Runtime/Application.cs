@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Markup;
 using System.Xaml;
+using System.Xml.Linq;
 
 [assembly: InternalsVisibleTo("SilverlightHost")]
 
@@ -102,6 +103,25 @@ namespace System.Windows
                 return stream == null ? null : ((ResourceDictionary)Load(stream, null))[key] as Style;
         }
 
+        /// <summary>
+        /// An attached property written without a prefix (Grid.Column on an element of another
+        /// namespace) names its owner in the file's default namespace; Mono's reader looks in the
+        /// element's namespace, so the attribute is put in the default one here.
+        /// </summary>
+        static XDocument Prepared(Stream stream)
+        {
+            var document = XDocument.Load(stream);
+            var attached = document.Descendants().SelectMany(e => e.Attributes())
+                .Where(a => a.Name.Namespace == XNamespace.None && a.Name.LocalName.Contains('.') && a.Parent.Name.Namespace != a.Parent.GetDefaultNamespace());
+            foreach (var attribute in attached.ToList())
+            {
+                var element = attribute.Parent;
+                attribute.Remove();
+                element.SetAttributeValue(element.GetDefaultNamespace() + attribute.Name.LocalName, attribute.Value);
+            }
+            return document;
+        }
+
         internal static object Load(Stream stream, object root)
         {
             var type = typeof(XamlLoader);
@@ -113,7 +133,7 @@ namespace System.Windows
             var loading = current = new Loading();
             try
             {
-                var reader = new XamlXmlReader(stream, context);
+                var reader = new XamlXmlReader(Prepared(stream).CreateReader(), context);
                 var writer = new XamlObjectWriter(context, new XamlObjectWriterSettings { RootObjectInstance = root });
                 int nextId = 0;
                 while (reader.Read())
