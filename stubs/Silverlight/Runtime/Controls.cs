@@ -153,7 +153,14 @@ namespace System.Windows.Controls
     [ContentProperty("Content")]
     public class ContentControl : Control
     {
-        public object Content { get; set; }
+        object content;
+
+        public object Content
+        {
+            get { return content; }
+            set { content = value; AddVisualChild(value as UIElement); }
+        }
+
         public DataTemplate ContentTemplate { get; set; }
 
         internal override IEnumerable<UIElement> VisualChildren

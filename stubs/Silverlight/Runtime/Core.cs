@@ -4,8 +4,6 @@
 // This file: value types, the dependency property system and the common event types.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Globalization;
 using System.Windows.Markup;
 using System.Xaml;
 
@@ -42,10 +40,8 @@ namespace System.Windows
         public double Height { get; set; }
     }
 
-    [TypeConverter(typeof(ThicknessConverter))]
     public struct Thickness
     {
-        public Thickness(double uniform) : this(uniform, uniform, uniform, uniform) { }
         public Thickness(double left, double top, double right, double bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
         public double Left { get; set; }
         public double Top { get; set; }
@@ -53,30 +49,18 @@ namespace System.Windows
         public double Bottom { get; set; }
     }
 
-    public class ThicknessConverter : TypeConverter
-    {
-        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType) { return sourceType == typeof(string); }
-        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
-        {
-            var v = Array.ConvertAll(((string)value).Split(','), s => double.Parse(s, CultureInfo.InvariantCulture));
-            return v.Length == 1 ? new Thickness(v[0]) : new Thickness(v[0], v[1], v[2], v[3]);
-        }
-    }
-
     public enum Visibility { Visible, Collapsed }
 
     public struct Duration
     {
-        public Duration(TimeSpan timeSpan) { TimeSpan = timeSpan; HasTimeSpan = true; }
+        public Duration(TimeSpan timeSpan) { TimeSpan = timeSpan; }
         public TimeSpan TimeSpan { get; }
-        public bool HasTimeSpan { get; }
     }
 
     public delegate void PropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e);
 
     public class PropertyMetadata
     {
-        public PropertyMetadata(object defaultValue) : this(defaultValue, null) { }
         public PropertyMetadata(PropertyChangedCallback propertyChangedCallback) : this(null, propertyChangedCallback) { }
         public PropertyMetadata(object defaultValue, PropertyChangedCallback propertyChangedCallback)
         {
@@ -155,27 +139,19 @@ namespace System.Windows
                 dp.Metadata.PropertyChangedCallback(this, new DependencyPropertyChangedEventArgs(dp, old, value));
         }
 
-        public void ClearValue(DependencyProperty dp)
-        {
-            values.Remove(dp);
-        }
-
         int IAttachedPropertyStore.PropertyCount { get { return 0; } }
         void IAttachedPropertyStore.CopyPropertiesTo(KeyValuePair<AttachableMemberIdentifier, object>[] array, int index) { }
         bool IAttachedPropertyStore.RemoveProperty(AttachableMemberIdentifier id) { return false; }
 
         void IAttachedPropertyStore.SetProperty(AttachableMemberIdentifier id, object value)
         {
-            var dp = DependencyProperty.Find(id.DeclaringType, id.MemberName);
-            SetValue(dp, value is string && dp.PropertyType != typeof(string) && dp.PropertyType != typeof(object)
-                ? TypeDescriptor.GetConverter(dp.PropertyType).ConvertFromInvariantString((string)value) : value);
+            SetValue(DependencyProperty.Find(id.DeclaringType, id.MemberName), value);
         }
 
         bool IAttachedPropertyStore.TryGetProperty(AttachableMemberIdentifier id, out object value)
         {
-            var getter = id.DeclaringType.GetMethod("Get" + id.MemberName);
-            value = getter != null ? getter.Invoke(null, new object[] { this }) : null;
-            return getter != null;
+            value = null;
+            return false;
         }
     }
 

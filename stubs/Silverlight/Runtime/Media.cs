@@ -46,7 +46,6 @@ namespace System.Windows.Media
     {
         public static int GetChildrenCount(DependencyObject reference) { return ((UIElement)reference).VisualChildren.Count(); }
         public static DependencyObject GetChild(DependencyObject reference, int childIndex) { return ((UIElement)reference).VisualChildren.ElementAt(childIndex); }
-        public static DependencyObject GetParent(DependencyObject reference) { return ((UIElement)reference).VisualParent; }
     }
 }
 
@@ -55,7 +54,6 @@ namespace System.Windows.Media.Imaging
     /// <summary>An image named by its address; nothing is fetched, as nothing is drawn.</summary>
     public class BitmapImage : ImageSource
     {
-        public BitmapImage() { }
         public BitmapImage(Uri uriSource) { UriSource = uriSource; }
         public Uri UriSource { get; set; }
     }
@@ -70,7 +68,7 @@ namespace System.Windows.Shapes
 
 namespace System.Windows.Media.Animation
 {
-    public enum ClockState { Active, Filling, Stopped }
+    public enum ClockState { Active, Stopped }
 
     public struct RepeatBehavior
     {
@@ -86,7 +84,6 @@ namespace System.Windows.Media.Animation
 
     public class DoubleAnimation : Timeline
     {
-        public double? From { get; set; }
         public double? To { get; set; }
     }
 

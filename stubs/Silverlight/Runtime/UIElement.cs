@@ -75,7 +75,7 @@ namespace System.Windows
                 var size = new Size(fe != null && !double.IsNaN(fe.Width) ? fe.Width : double.PositiveInfinity,
                                     fe != null && !double.IsNaN(fe.Height) ? fe.Height : double.PositiveInfinity);
                 Measure(size);
-                Arrange(new Rect(VisualOffset.X, VisualOffset.Y, DesiredSize.Width, DesiredSize.Height));
+                Arrange(new Rect(LayoutSlot.X, LayoutSlot.Y, DesiredSize.Width, DesiredSize.Height));
                 var fresh = Descendants().Where(e => !e.loaded).ToList();
                 fresh.ForEach(e => e.loaded = true);
                 fresh.ForEach(e => e.OnLoaded());
@@ -109,12 +109,6 @@ namespace System.Windows
         {
             captured = this;
             return true;
-        }
-
-        public void ReleaseMouseCapture()
-        {
-            if (captured == this)
-                captured = null;
         }
 
         // Mouse input from the host (or a test). The position is relative to this element; button
@@ -160,7 +154,6 @@ namespace System.Windows
         public double ActualWidth { get { return RenderSize.Width; } }
         public double ActualHeight { get { return RenderSize.Height; } }
         public ResourceDictionary Resources { get { return resources ?? (resources = new ResourceDictionary()); } set { resources = value; } }
-        public DependencyObject Parent { get { return VisualParent; } }
 
         public event RoutedEventHandler Loaded;
         public event SizeChangedEventHandler SizeChanged;
@@ -266,7 +259,6 @@ namespace System.Windows.Input
 
     public static class Cursors
     {
-        public static readonly Cursor Arrow = new Cursor("Arrow");
         public static readonly Cursor Wait = new Cursor("Wait");
     }
 }
