@@ -63,6 +63,12 @@ namespace System.Windows
         }
     }
 
+    /// <summary>
+    /// Loads XAML with Mono's System.Xaml, which keeps x:Name in a scope of its own. So x:Name is
+    /// written as the loader's attached member XName and every namescope object (a file's root, a
+    /// template) gets an id through XScope; after loading, each name is registered in the nearest
+    /// namescope around its element, and set as the element's Name.
+    /// </summary>
     static class XamlLoader
     {
         class Loading
