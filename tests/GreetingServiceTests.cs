@@ -27,7 +27,7 @@ namespace Tests
                 Assert.Contains("listening", process.StandardOutput.ReadLine());
         }
 
-        static string Built(string project)
+        internal static string Built(string project)
         {
             return AppDomain.CurrentDomain.BaseDirectory.Replace(Path.DirectorySeparatorChar + "tests" + Path.DirectorySeparatorChar, Path.DirectorySeparatorChar + project + Path.DirectorySeparatorChar);
         }

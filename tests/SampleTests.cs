@@ -23,8 +23,8 @@ namespace Tests
     {
         static string Host(params string[] initParams)
         {
-            var host = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace("/tests/", "/stubs/Silverlight/Host/"), "SilverlightHost.exe");
-            var sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory.Replace("/tests/", "/004_GreetingCreatorSample/"), "GreetingCreatorSample.dll");
+            var host = Path.Combine(GreetingServiceFixture.Built("stubs/Silverlight/Host"), "SilverlightHost.exe");
+            var sample = Path.Combine(GreetingServiceFixture.Built("004_GreetingCreatorSample"), "GreetingCreatorSample.dll");
             var start = new ProcessStartInfo("mono", string.Join(" ", new[] { host, sample }.Concat(initParams))) { UseShellExecute = false, RedirectStandardOutput = true };
             using (var process = Process.Start(start))
             {
