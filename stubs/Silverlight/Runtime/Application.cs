@@ -82,7 +82,9 @@ namespace System.Windows
 
         [ThreadStatic] static Loading current;
         static readonly XamlSchemaContext context = new XamlSchemaContext();
-        static XamlMember nameMember, scopeMember, groupsMember;
+        static readonly XamlMember nameMember = new XamlMember("XName", typeof(XamlLoader).GetMethod("GetXName"), typeof(XamlLoader).GetMethod("SetXName"), context);
+        static readonly XamlMember scopeMember = new XamlMember("XScope", typeof(XamlLoader).GetMethod("GetXScope"), typeof(XamlLoader).GetMethod("SetXScope"), context);
+        static readonly XamlMember groupsMember = new AttachedMember("VisualStateGroups", typeof(VisualStateManager).GetMethod("GetVisualStateGroups"));
 
         public static string GetXName(DependencyObject target) { return null; }
         public static void SetXName(DependencyObject target, string name)
@@ -130,11 +132,6 @@ namespace System.Windows
 
         internal static object Load(Stream stream, object root)
         {
-            var type = typeof(XamlLoader);
-            nameMember = nameMember ?? new XamlMember("XName", type.GetMethod("GetXName"), type.GetMethod("SetXName"), context);
-            scopeMember = scopeMember ?? new XamlMember("XScope", type.GetMethod("GetXScope"), type.GetMethod("SetXScope"), context);
-            var vsm = typeof(VisualStateManager);
-            groupsMember = groupsMember ?? new AttachedMember("VisualStateGroups", vsm.GetMethod("GetVisualStateGroups"));
             var outer = current;
             var loading = current = new Loading();
             try
