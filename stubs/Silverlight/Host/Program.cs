@@ -26,12 +26,13 @@ namespace SilverlightHost
                 return 2;
             }
             var path = Path.GetFullPath(args[0]);
-            AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", path + ".config");
-            AppDomain.CurrentDomain.AssemblyResolve += (s, e) =>
+            if (AppDomain.CurrentDomain.IsDefaultAppDomain())
             {
-                var file = Path.Combine(Path.GetDirectoryName(path), new AssemblyName(e.Name).Name + ".dll");
-                return File.Exists(file) ? Assembly.LoadFrom(file) : null;
-            };
+                // Mono reads a program's config file only as its domain is set up: the application runs
+                // in a domain of its own, with its folder and its config file.
+                var setup = new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(path), ConfigurationFile = path + ".config" };
+                return AppDomain.CreateDomain("Silverlight application", null, setup).ExecuteAssembly(Assembly.GetExecutingAssembly().Location, args);
+            }
             var initParams = args.Skip(1).Select(a => a.Split(new[] { '=' }, 2)).ToDictionary(p => p[0], p => p.Length > 1 ? p[1] : string.Empty);
 
             HtmlPage.IsEnabled = true;
