@@ -1,5 +1,5 @@
 // Stand-in for the Silverlight runtime: elements, the layout pass and mouse input.
-// A host or a test delivers mouse input through the Mouse* methods of UIElement (see HostInput).
+// A host or a test delivers mouse input through the Mouse*FromHost methods of UIElement.
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
