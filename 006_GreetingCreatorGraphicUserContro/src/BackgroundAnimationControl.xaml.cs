@@ -131,8 +131,8 @@ namespace GreetingCreatorGraphicUserControls {
         /// Start the animation on the storyboard and set the animation to repeat forever.
         /// </summary>
         private void BeginAnimationAndLoopForEver(global::System.Windows.Media.Animation.Storyboard storyboard) {
-            storyboard.Begin();
             storyboard.RepeatBehavior = global::System.Windows.Media.Animation.RepeatBehavior.Forever;
+            storyboard.Begin();
         }
         
         /// <summary>

@@ -78,8 +78,20 @@ namespace System.Windows.Media.Animation
 
     public abstract class Timeline : DependencyObject
     {
+        RepeatBehavior repeatBehavior;
+
         public Duration Duration { get; set; }
-        public RepeatBehavior RepeatBehavior { get; set; }
+        // As in Silverlight, a running storyboard must be stopped before it is changed.
+        public RepeatBehavior RepeatBehavior
+        {
+            get { return repeatBehavior; }
+            set
+            {
+                if ((this as Storyboard)?.GetCurrentState() == ClockState.Active)
+                    throw new InvalidOperationException("Operation is not valid on an active Animation or Storyboard. Root Storyboard must be stopped first.");
+                repeatBehavior = value;
+            }
+        }
     }
 
     public class DoubleAnimation : Timeline
