@@ -142,8 +142,9 @@ namespace TransformItem
 
 		private void OnControlMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
 		{
-			// Ends any drag; the capture taken on press stays in place here.
+			// Ends any drag and releases the capture taken on press.
 			_iteractionMode = InteractionMode.None;
+			this.ReleaseMouseCapture();
 		}
 
 		private void OnControlSizeChanged(object sender, SizeChangedEventArgs e)

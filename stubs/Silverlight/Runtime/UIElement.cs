@@ -111,6 +111,12 @@ namespace System.Windows
             return true;
         }
 
+        public void ReleaseMouseCapture()
+        {
+            if (captured == this)
+                captured = null;
+        }
+
         // Mouse input from the host (or a test). The position is relative to this element; button
         // and move events go to the element that captured the mouse, if any, and bubble up the
         // visual tree as Silverlight's do; enter and leave do not bubble.
@@ -121,7 +127,6 @@ namespace System.Windows
         public void MouseLeftButtonUpFromHost(Point position)
         {
             Bubble(position, (e, a) => { e.MouseLeftButtonUp?.Invoke(e, a); e.OnMouseLeftButtonUp(a); });
-            captured = null; // as in Silverlight, releasing the button ends the capture
         }
 
         internal virtual void OnMouseLeftButtonDown(MouseButtonEventArgs e) { }
