@@ -38,6 +38,9 @@ namespace GreetingCreator {
             if (_captchaImage == null) {
                 throw new NullReferenceException("Could not find templated PART: PART_CaptchaImage");
             }
+            if (_token.Length > 0) {
+                Token = _token;
+            }
 
             _captchaInput = GetTemplateChild("PART_CaptchaInput") as TextBox;
             if (_captchaInput == null) {
@@ -60,9 +63,11 @@ namespace GreetingCreator {
             private set {
                 _token = value;
                 // Setting the token replaces the image source, so the image shows the challenge
-                // for that token. This needs the template applied first, because the image part is
-                // null until then.
-                _captchaImage.Source = new BitmapImage(new Uri("http://api.recaptcha.net/image?c=" + _token, UriKind.Absolute));
+                // for that token. Before the template is applied there is no image part; applying
+                // the template then shows the token's challenge.
+                if (_captchaImage != null) {
+                    _captchaImage.Source = new BitmapImage(new Uri("http://api.recaptcha.net/image?c=" + _token, UriKind.Absolute));
+                }
             }
         }
 
@@ -89,7 +94,9 @@ namespace GreetingCreator {
         }
 
         void OnGetCaptchaCompleted(object sender, GetCaptchaCompletedEventArgs e) {
-            Token = e.Result.Token;
+            if (e.Error == null) {
+                Token = e.Result.Token;
+            }
         }
 
         void OnReloadButtonClick(object sender, RoutedEventArgs e) {
