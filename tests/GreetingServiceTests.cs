@@ -17,7 +17,7 @@ namespace Tests
     public sealed class GreetingServiceFixture : IDisposable
     {
         public const string ServiceAddress = "http://127.0.0.1:8731/GreetingService";
-        public static readonly string ServiceFolder = Built("003_GreetingWCFService");
+        public static readonly string ServiceFolder = Built("GreetingWCFService");
         readonly Process[] processes;
 
         public GreetingServiceFixture()

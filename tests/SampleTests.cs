@@ -24,7 +24,7 @@ namespace Tests
         static string Host(params string[] initParams)
         {
             var host = Path.Combine(GreetingServiceFixture.Built("stubs/Silverlight/Host"), "SilverlightHost.exe");
-            var sample = Path.Combine(GreetingServiceFixture.Built("004_GreetingCreatorSample"), "GreetingCreatorSample.dll");
+            var sample = Path.Combine(GreetingServiceFixture.Built("GreetingCreatorSample"), "GreetingCreatorSample.dll");
             var start = new ProcessStartInfo("mono", string.Join(" ", new[] { host, sample }.Concat(initParams))) { UseShellExecute = false, RedirectStandardOutput = true };
             using (var process = Process.Start(start))
             {
