@@ -16,22 +16,22 @@ namespace Panels
         /// </summary>
         protected override Size MeasureOverride(Size availableSize)
         {
-            Size infiniteSize = new Size();
+            Size constraint = new Size();
 
-            infiniteSize.Width = double.IsNaN(Width) ? availableSize.Width : Width;
-            infiniteSize.Height = double.IsNaN(Height) ? availableSize.Height : Height;
+            constraint.Width = double.IsNaN(Width) ? availableSize.Width : Width;
+            constraint.Height = double.IsNaN(Height) ? availableSize.Height : Height;
 
             Size panelDesiredSize = new Size();
             Size lineSize = new Size();
 					
 		    foreach (UIElement element in Children) 
             {
-    			element.Measure(infiniteSize);
+    			element.Measure(constraint);
  				Size elementDesiredSize = element.DesiredSize;
 
                 // With unbounded width nothing wraps: widths add up into one row and the tallest
                 // child sets the height.
-                if (double.IsInfinity(infiniteSize.Width ))
+                if (double.IsInfinity(constraint.Width ))
                 { 
                     panelDesiredSize.Width += elementDesiredSize.Width;
    					panelDesiredSize.Height = Math.Max(panelDesiredSize.Height, elementDesiredSize.Height);
@@ -40,7 +40,7 @@ namespace Panels
                 {
                     // A child wider than the limit still gets a row of its own. With a limit of
                     // 100, widths 60 and 50 give rows 60 and 50, so the desired size is 60 wide.
-                    if (lineSize.Width + elementDesiredSize.Width <= infiniteSize.Width)
+                    if (lineSize.Width + elementDesiredSize.Width <= constraint.Width)
                     { 
 					    lineSize.Width += elementDesiredSize.Width;
 					    lineSize.Height = Math.Max(lineSize.Height, elementDesiredSize.Height);

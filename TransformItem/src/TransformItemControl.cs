@@ -79,7 +79,7 @@ namespace TransformItem
 			base.OnApplyTemplate();
 		}
 
-		InteractionMode _iteractionMode = InteractionMode.None;
+		InteractionMode _interactionMode = InteractionMode.None;
 		Point _previousPosition = new Point();
 
 		private double GetDeltaAngle(Point currentPosition)
@@ -103,14 +103,14 @@ namespace TransformItem
 
 		private void OnControlMouseMove(object sender, MouseEventArgs e)
 		{
-			if(_iteractionMode != InteractionMode.None)
+			if(_interactionMode != InteractionMode.None)
 			{
 				Point position = e.GetPosition(this);
-				if(_iteractionMode == InteractionMode.Translating)
+				if(_interactionMode == InteractionMode.Translating)
 				{
 					Translate(_translation, position.X - _previousPosition.X, position.Y - _previousPosition.Y);
 				}
-				else if(_iteractionMode == InteractionMode.Rotating)
+				else if(_interactionMode == InteractionMode.Rotating)
 				{
 					double deltaAngle = GetDeltaAngle(position);
 					System.Diagnostics.Debug.WriteLine(deltaAngle);
@@ -130,20 +130,20 @@ namespace TransformItem
 			// Capturing keeps move events arriving while the pointer is outside the control during
 			// a fast drag.
 			this.CaptureMouse();
-			_iteractionMode = InteractionMode.Translating;
+			_interactionMode = InteractionMode.Translating;
 		}
 
 		private void OnRotateControlsMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
 		{
 			_previousPosition = e.GetPosition(this);
 			this.CaptureMouse();
-			_iteractionMode = InteractionMode.Rotating;
+			_interactionMode = InteractionMode.Rotating;
 		}
 
 		private void OnControlMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
 		{
 			// Ends any drag and releases the capture taken on press.
-			_iteractionMode = InteractionMode.None;
+			_interactionMode = InteractionMode.None;
 			this.ReleaseMouseCapture();
 		}
 

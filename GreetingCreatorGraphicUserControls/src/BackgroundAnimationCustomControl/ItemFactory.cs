@@ -55,19 +55,19 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
         /// <returns>A TransformGroup with Scale, Rotaion and Translate settings for an UIElement.</returns>
         private global::System.Windows.Media.TransformGroup CreateTransformGroupForItem() {
             double sizeRatio = RandomService.GetValidRandomObjectScaleSize();
-            global::System.Windows.Media.TransformGroup transFormGroup = new global::System.Windows.Media.TransformGroup();
+            global::System.Windows.Media.TransformGroup transformGroup = new global::System.Windows.Media.TransformGroup();
             // A scale of 0.06 to 0.199 shrinks the drawing to a small decoration.
-            transFormGroup.Children.Add(new global::System.Windows.Media.ScaleTransform {
+            transformGroup.Children.Add(new global::System.Windows.Media.ScaleTransform {
                         ScaleX = sizeRatio, 
                         ScaleY = sizeRatio});
-            transFormGroup.Children.Add(new global::System.Windows.Media.RotateTransform {
+            transformGroup.Children.Add(new global::System.Windows.Media.RotateTransform {
                         // CenterX is 0 to 79 and CenterY stays 0, so the item turns about a point
                         // on its top edge.
                         CenterX = RandomService.GetRandomCenterX(), 
                         Angle = RandomService.GetRandomAngle()});
             // Starts at zero; StoryboardFactory animates its Y.
-            transFormGroup.Children.Add(new global::System.Windows.Media.TranslateTransform());
-            return transFormGroup;
+            transformGroup.Children.Add(new global::System.Windows.Media.TranslateTransform());
+            return transformGroup;
         }
         
         /// <summary>

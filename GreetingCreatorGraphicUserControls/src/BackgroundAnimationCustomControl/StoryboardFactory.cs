@@ -130,8 +130,8 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
         private void BuildStoryboardAnimation(global::System.Windows.Media.Animation.DoubleAnimation doubleAnimationY, global::System.Windows.Media.Animation.DoubleAnimation doubleAnimationAngle, global::System.Windows.Controls.UserControl item) {
             // Indexes are looked up by type instead of being fixed, so the paths follow
             // ItemFactory's order of Scale, Rotate, Translate, giving 1 and 2.
-            int angleIndex = this.GetIndexOfTransFormType(item, typeof(global::System.Windows.Media.RotateTransform));
-            int translateYIndex = this.GetIndexOfTransFormType(item, typeof(global::System.Windows.Media.TranslateTransform));
+            int angleIndex = this.GetIndexOfTransformType(item, typeof(global::System.Windows.Media.RotateTransform));
+            int translateYIndex = this.GetIndexOfTransformType(item, typeof(global::System.Windows.Media.TranslateTransform));
             // Example: with ItemFactory's group this yields
             // "(UIElement.RenderTransform).(TransformGroup.Children)[2].(TranslateTransform.Y)".
             string storyBoardPathForTransformY = ("(UIElement.RenderTransform).(TransformGroup.Children)[" 
@@ -152,7 +152,7 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
         /// <param name="item">the item that includes a TransformGroup.</param>
         /// <param name="transform">the type of Transform we are looking for in the TransformGroup.</param>
         /// <returns>the index or -1 if not found.</returns>
-        private int GetIndexOfTransFormType(global::System.Windows.Controls.UserControl item, global::System.Type transform) {
+        private int GetIndexOfTransformType(global::System.Windows.Controls.UserControl item, global::System.Type transform) {
             int i = 0;
             // Throws InvalidCastException if the item's RenderTransform is not a TransformGroup,
             // and NullReferenceException if it is null.
