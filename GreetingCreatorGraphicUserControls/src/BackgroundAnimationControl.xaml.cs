@@ -85,13 +85,11 @@ namespace GreetingCreatorGraphicUserControls {
         /// Used to clip the controls within the parrent control.
         /// </summary>
         private global::System.Windows.Media.Geometry BuildRectangleGeometry() {
-            global::System.Windows.Media.RectangleGeometry local;
             global::System.Windows.Media.RectangleGeometry geometry = new global::System.Windows.Media.RectangleGeometry();
             // Actual sizes are 0 before layout, which gives an empty clip that hides everything
             // until SizeChanged rebuilds it.
             geometry.Rect = new global::System.Windows.Rect(0, 0, this.LayoutRoot.ActualWidth, this.LayoutRoot.ActualHeight);
-            local = geometry;
-            return local;
+            return geometry;
         }
         
         /// <summary>

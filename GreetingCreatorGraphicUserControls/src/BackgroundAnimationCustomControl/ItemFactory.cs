@@ -15,7 +15,7 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
         /// Thrown when input parameter grid is null.
         /// </exception>
         public global::System.Windows.Controls.UserControl CreateItem(global::System.Windows.Controls.Grid grid) {
-            if ((grid == null)) {
+            if (grid == null) {
                 throw new global::System.ArgumentNullException("Input parameter grid cannot be null!");
             }
             global::System.Windows.Controls.UserControl item = this.InternalCreateItem();
@@ -28,8 +28,7 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
             this.SetRandomItemStartPosition(item, grid.ActualWidth);
             // Next(3, 9) gives 3 to 8, so opacity runs from 0.3 to 0.8 in steps of 0.1. Invariant
             // culture keeps the decimal point valid in any locale.
-            item.Opacity = double.Parse(("0."
-                        + RandomService.RandomNumber(3, 9)), System.Globalization.CultureInfo.InvariantCulture);
+            item.Opacity = double.Parse("0." + RandomService.RandomNumber(3, 9), System.Globalization.CultureInfo.InvariantCulture);
             return item;
         }
         
@@ -41,7 +40,7 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
             // The upper bound is exclusive, giving 0 or 1 and an even split between the two
             // decorations.
             int result = RandomService.RandomNumber(0, 2);
-            if ((result == 0)) {
+            if (result == 0) {
                 return new ThemeObject0Control();
             }
             else {

@@ -62,7 +62,7 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
         internal static double RandomDuration(double minDuration, double maxDuration) {
             // Both bounds are rounded to whole numbers and the upper one is exclusive, so the
             // result is whole seconds. Example: 4.3 to 7.17 becomes 4 to 7 and yields 4, 5 or 6.
-            return double.Parse((System.Convert.ToString(RandomService.RandomNumber(System.Convert.ToInt32(minDuration), System.Convert.ToInt32(maxDuration))) + ".0"), System.Globalization.CultureInfo.InvariantCulture);
+            return double.Parse(System.Convert.ToString(RandomService.RandomNumber(System.Convert.ToInt32(minDuration), System.Convert.ToInt32(maxDuration))) + ".0", System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

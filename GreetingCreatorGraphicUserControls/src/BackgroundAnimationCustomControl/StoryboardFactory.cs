@@ -59,7 +59,7 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
         private double GetYStopPosition(global::System.Windows.Controls.Grid grid) {
             // The extra 200 moves items past the bottom of the grid, e.g. height 400 gives a stop
             // at 600.
-            return (grid.ActualHeight + 200d);
+            return grid.ActualHeight + 200d;
         }
         
         /// <summary>
@@ -72,8 +72,8 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
             int minPixelsPerSecund = GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl.Settings.MinPixelSecund;
             // Dividing by the higher speed gives the shorter time, so the maximum speed sets the
             // minimum duration.
-            double minDuration = (yStopPosition / maxPixelsPerSecund);
-            double maxDuration = (yStopPosition / minPixelsPerSecund);
+            double minDuration = yStopPosition / maxPixelsPerSecund;
+            double maxDuration = yStopPosition / minPixelsPerSecund;
             // A zero speed setting makes the division infinite, and Convert.ToInt32 then throws
             // OverflowException. MinPixelSecund above MaxPixelSecund crosses the bounds, and
             // Random.Next throws.
@@ -110,15 +110,13 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
         /// <param name="doubleAnimationY">the animation on Y (transform) to add.</param>
         /// <param name="doubleAnimationAngle">the animation for the rotation to add.</param>
         private global::System.Windows.Media.Animation.Storyboard CreateStoryboardAndAddAnimation(System.Windows.Duration duration, System.Windows.Media.Animation.DoubleAnimation doubleAnimationY, System.Windows.Media.Animation.DoubleAnimation doubleAnimationAngle) {
-            global::System.Windows.Media.Animation.Storyboard returnStoryBoard;
             global::System.Windows.Media.Animation.Storyboard storyboard = new global::System.Windows.Media.Animation.Storyboard();
             // The storyboard lasts exactly as long as its children, so each repeat starts when
             // both animations finish.
             storyboard.Duration = duration;
-            returnStoryBoard = storyboard;
-            returnStoryBoard.Children.Add(doubleAnimationY);
-            returnStoryBoard.Children.Add(doubleAnimationAngle);
-            return returnStoryBoard;
+            storyboard.Children.Add(doubleAnimationY);
+            storyboard.Children.Add(doubleAnimationAngle);
+            return storyboard;
         }
         
         /// <summary>
@@ -134,12 +132,8 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
             int translateYIndex = this.GetIndexOfTransformType(item, typeof(global::System.Windows.Media.TranslateTransform));
             // Example: with ItemFactory's group this yields
             // "(UIElement.RenderTransform).(TransformGroup.Children)[2].(TranslateTransform.Y)".
-            string storyBoardPathForTransformY = ("(UIElement.RenderTransform).(TransformGroup.Children)[" 
-                        + (translateYIndex + ("]"
-                        + ".(TranslateTransform.Y)")));
-            string storyBoardPathForRotate = ("(UIElement.RenderTransform).(TransformGroup.Children)[" 
-                        + (angleIndex + ("]"
-                        + ".(RotateTransform.Angle)")));
+            string storyBoardPathForTransformY = "(UIElement.RenderTransform).(TransformGroup.Children)[" + translateYIndex + "].(TranslateTransform.Y)";
+            string storyBoardPathForRotate = "(UIElement.RenderTransform).(TransformGroup.Children)[" + angleIndex + "].(RotateTransform.Angle)";
             global::System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimationY, item);
             global::System.Windows.Media.Animation.Storyboard.SetTarget(doubleAnimationAngle, item);
             global::System.Windows.Media.Animation.Storyboard.SetTargetProperty(doubleAnimationY, new global::System.Windows.PropertyPath(storyBoardPathForTransformY));
@@ -158,10 +152,10 @@ namespace GreetingCreatorGraphicUserControls.BackgroundAnimationCustomControl {
             // and NullReferenceException if it is null.
             foreach (global::System.Windows.Media.Transform trans in ((global::System.Windows.Media.TransformGroup)(item.RenderTransform)).Children) {
                 // Matches the exact type only, and the first match wins.
-                if ((trans.GetType() == transform)) {
+                if (trans.GetType() == transform) {
                     return i;
                 }
-                i = (i + 1);
+                i++;
             }
             return -1;
         }
