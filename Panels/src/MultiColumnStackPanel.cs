@@ -73,7 +73,7 @@ namespace Panels
                 maxWidth = Math.Max(childDesiredSize.Width, maxWidth);
                 count++;
 
-                if ((count >= Columns))
+                if (count >= Columns)
                 {
                     maxHeight += maxSize.Height;
                     maxSize.Height = 0;
@@ -119,7 +119,7 @@ namespace Panels
                 count++;
 
                 // The next row starts below the tallest child of this row.
-                if ((count >= Columns))
+                if (count >= Columns)
                 {
                     currentPosition.Y += currentSize.Height;
                     currentPosition.X = 0f;
